@@ -38,11 +38,17 @@ public static class GameComponentsLookup {
     public const int Sprite = 28;
     public const int Thrust = 29;
     public const int View = 30;
+    public const int Audio = 31;
+    public const int BoostState = 32;
+    public const int EnemyCounter = 33;
+    public const int EnemyCurrentAmountToSpawn = 34;
+    public const int Height = 35;
+    public const int Text = 36;
 
     /// <summary>
-    /// Must equal the number of entries, 31. Add or remove entries in all three places together.
+    /// Must equal the number of entries, 37. Add or remove entries in all three places together.
     /// </summary>
-    public const int TotalComponents = 31;
+    public const int TotalComponents = 37;
 
     /// <summary>
     /// Same order as the index constants above. These names appear in matcher and debug output.
@@ -78,7 +84,13 @@ public static class GameComponentsLookup {
         "SpawnPosition",
         "Sprite",
         "Thrust",
-        "View"
+        "View",
+        "Audio",
+        "BoostState",
+        "EnemyCounter",
+        "EnemyCurrentAmountToSpawn",
+        "Height",
+        "Text"
     };
 
     /// <summary>
@@ -115,6 +127,12 @@ public static class GameComponentsLookup {
         typeof(SpawnPositionComponent),
         typeof(SpriteComponent),
         typeof(ThrustComponent),
-        typeof(ViewComponent)
+        typeof(ViewComponent),
+        typeof(Dodge.AudioComponent),
+        typeof(BoostStateComponent),
+        typeof(EnemyCounterComponent),
+        typeof(EnemyCurrentAmountToSpawnComponent),
+        typeof(HeightComponent),
+        typeof(TextComponent)
     };
 }

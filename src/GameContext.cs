@@ -60,6 +60,35 @@ public sealed class GameContext : Entitas.Context<GameEntity> {
         }
     }
 
+    public GameEntity enemyCounterEntity { get { return GetGroup(GameMatcher.EnemyCounter).GetSingleEntity(); } }
+    public EnemyCounterComponent enemyCounter { get { return enemyCounterEntity.enemyCounter; } }
+    public bool hasEnemyCounter { get { return enemyCounterEntity != null; } }
+
+    public void ReplaceEnemyCounter(int newCount) {
+        var entity = enemyCounterEntity;
+        if (entity == null) {
+            CreateEntity().AddEnemyCounter(newCount);
+        } else {
+            entity.ReplaceEnemyCounter(newCount);
+        }
+    }
+
+    public void ReplaceEnemyCounter() {
+        ReplaceEnemyCounter(enemyCounter.Count + 1);
+    }
+
+    public GameEntity enemyCurrentAmountToSpawnEntity { get { return GetGroup(GameMatcher.EnemyCurrentAmountToSpawn).GetSingleEntity(); } }
+    public EnemyCurrentAmountToSpawnComponent enemyCurrentAmountToSpawn { get { return enemyCurrentAmountToSpawnEntity.enemyCurrentAmountToSpawn; } }
+
+    public void ReplaceEnemyCurrentAmountToSpawn(int newAmount) {
+        var entity = enemyCurrentAmountToSpawnEntity;
+        if (entity == null) {
+            CreateEntity().AddEnemyCurrentAmountToSpawn(newAmount);
+        } else {
+            entity.ReplaceEnemyCurrentAmountToSpawn(newAmount);
+        }
+    }
+
     /// <summary>
     /// Component count and names come from GameComponentsLookup. Creation indices start at 0, and
     /// SafeAERC tracks the retain owners of each entity.

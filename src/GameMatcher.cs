@@ -37,6 +37,12 @@ public sealed class GameMatcher {
     static Entitas.IMatcher<GameEntity> _matcherSprite;
     static Entitas.IMatcher<GameEntity> _matcherThrust;
     static Entitas.IMatcher<GameEntity> _matcherView;
+    static Entitas.IMatcher<GameEntity> _matcherAudio;
+    static Entitas.IMatcher<GameEntity> _matcherBoostState;
+    static Entitas.IMatcher<GameEntity> _matcherEnemyCounter;
+    static Entitas.IMatcher<GameEntity> _matcherEnemyCurrentAmountToSpawn;
+    static Entitas.IMatcher<GameEntity> _matcherHeight;
+    static Entitas.IMatcher<GameEntity> _matcherText;
 
     public static Entitas.IMatcher<GameEntity> Animation {
         get {
@@ -411,6 +417,78 @@ public sealed class GameMatcher {
             }
 
             return _matcherView;
+        }
+    }
+
+    public static Entitas.IMatcher<GameEntity> Audio {
+        get {
+            if (_matcherAudio == null) {
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Audio);
+                matcher.componentNames = GameComponentsLookup.componentNames;
+                _matcherAudio = matcher;
+            }
+
+            return _matcherAudio;
+        }
+    }
+
+    public static Entitas.IMatcher<GameEntity> BoostState {
+        get {
+            if (_matcherBoostState == null) {
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.BoostState);
+                matcher.componentNames = GameComponentsLookup.componentNames;
+                _matcherBoostState = matcher;
+            }
+
+            return _matcherBoostState;
+        }
+    }
+
+    public static Entitas.IMatcher<GameEntity> EnemyCounter {
+        get {
+            if (_matcherEnemyCounter == null) {
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.EnemyCounter);
+                matcher.componentNames = GameComponentsLookup.componentNames;
+                _matcherEnemyCounter = matcher;
+            }
+
+            return _matcherEnemyCounter;
+        }
+    }
+
+    public static Entitas.IMatcher<GameEntity> EnemyCurrentAmountToSpawn {
+        get {
+            if (_matcherEnemyCurrentAmountToSpawn == null) {
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.EnemyCurrentAmountToSpawn);
+                matcher.componentNames = GameComponentsLookup.componentNames;
+                _matcherEnemyCurrentAmountToSpawn = matcher;
+            }
+
+            return _matcherEnemyCurrentAmountToSpawn;
+        }
+    }
+
+    public static Entitas.IMatcher<GameEntity> Height {
+        get {
+            if (_matcherHeight == null) {
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Height);
+                matcher.componentNames = GameComponentsLookup.componentNames;
+                _matcherHeight = matcher;
+            }
+
+            return _matcherHeight;
+        }
+    }
+
+    public static Entitas.IMatcher<GameEntity> Text {
+        get {
+            if (_matcherText == null) {
+                var matcher = (Entitas.Matcher<GameEntity>)Entitas.Matcher<GameEntity>.AllOf(GameComponentsLookup.Text);
+                matcher.componentNames = GameComponentsLookup.componentNames;
+                _matcherText = matcher;
+            }
+
+            return _matcherText;
         }
     }
 

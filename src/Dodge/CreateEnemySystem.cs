@@ -42,6 +42,7 @@ namespace Dodge
                 // id 1.
                 var enemyEntityId = isLightning ? lightningEntityId : _contexts.game.enemyCounter.Count % 52;
                 newEntity.AddEntityId(enemyEntityId);
+                newEntity.AddEnemy();
                 // The view must be assigned before MinColliderHeight reads the view's Collider2D.
                 AddComponentWithId(newEntity, _prefabs, _buffer);
                 // X is random between the two collider bounds. Y is always the configured ceiling
@@ -101,7 +102,7 @@ namespace Dodge
         /// </summary>
         private void AddComponentWithId(GameEntity targetEntity, IGroup<GameEntity> targetEntityWithView, List<GameEntity> targetEntities)
         {
-            targetEntityWithView.GetEntitiesWithEntityId(targetEntityWithView, targetEntityWithView.GetEntities(), targetEntities);
+            targetEntityWithView.GetEntitiesWithEntityId(targetEntity.entityId.value, targetEntityWithView.GetEntities(), targetEntities);
             // Throws if no View entity carries the id.
             targetEntity.AddView(targetEntities[0].view.Value);
             targetEntities.Clear();

@@ -26,7 +26,7 @@ namespace Dodge
 
         protected override bool Filter(GameEntity entity)
         {
-            return entity.hasPlayer && entity.hasView;
+            return entity.isPlayer && entity.hasView;
         }
 
         protected override void Execute(List<GameEntity> entities)

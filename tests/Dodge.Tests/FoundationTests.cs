@@ -1,0 +1,147 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Dodge.Tests
+{
+    public class FoundationTests
+    {
+        [Fact]
+        public void CreateEnemySpawnsOnePooledEnemyAtTheCeilingPerOpenGate()
+        {
+            var contexts = Scene.NewContexts();
+            Scene.EnemyPool(contexts.game);
+            contexts.game.ReplaceEnemyCounter(0);
+            contexts.game.ReplaceEnemyCurrentAmountToSpawn(0);
+            var create = new CreateEnemySystem(contexts);
+            var position = new PositionEnemySystem(contexts);
+
+            create.Execute();
+            position.Execute();
+            create.Execute();
+
+            var enemy = Assert.Single(contexts.game.GetGroup(GameMatcher.Enemy).GetEntities());
+            Assert.Same(contexts.game.GetEntityWithEntityId(0).view.Value, enemy.view.Value);
+            Assert.Equal(GameParameters.schema.World.Spawns.CeilingHeight, enemy.view.Value.transform.position.y);
+            Assert.Equal(1, contexts.game.enemyCounter.Count);
+
+            contexts.game.CreateEntity().AddLightningBoost(5);
+            contexts.game.ReplaceEnemyCurrentAmountToSpawn(0);
+            create.Execute();
+            Assert.Contains(contexts.game.GetGroup(GameMatcher.Enemy).GetEntities(), e => e.entityId.value == 53);
+        }
+
+        [Fact]
+        public void SpawnIntervalShortensAtEveryTenthEnemyOnly()
+        {
+            var contexts = Scene.NewContexts();
+            var system = new ChangeSpawnTimeIntervalSystem(contexts);
+            var interval = EnemyComponent.GetCurrentSpawnTimeInterval();
+
+            foreach (var count in new[] { 0, 9 })
+            {
+                contexts.game.ReplaceEnemyCounter(count);
+                system.Execute();
+            }
+
+            Assert.Equal(interval, EnemyComponent.GetCurrentSpawnTimeInterval());
+            contexts.game.ReplaceEnemyCounter(10);
+            system.Execute();
+            Assert.Equal(interval - GameParameters.schema.World.Spawns.SpawnTimeIntervalStep, EnemyComponent.GetCurrentSpawnTimeInterval(), 4);
+        }
+
+        [Fact]
+        public void AnimationAssignersHandTheAssetDataToTheViews()
+        {
+            var contexts = Scene.NewContexts();
+            var asset = new GameObject("Animations");
+            var enemyCompo = asset.AddComponent<EnemyCompo>();
+            enemyCompo._deathParticlesPrefab = new GameObject("Particles");
+            enemyCompo._numberOfCirclesOnDeath = 2;
+            enemyCompo._circlePrefab = new GameObject("Circle");
+            asset.AddComponent<PlayerCompo>()._jumpClip = new AnimationClip();
+            contexts.game.CreateEntity().AddAnimation(asset);
+            var enemies = new EnemyAnimationAssignerSystem(contexts);
+            var players = new PlayerAnimationAssignerSystem(contexts);
+            var player = Scene.Player(contexts.game);
+            var behaviour = player.view.Value.AddComponent<PlayerBehaviour>();
+            var bare = contexts.game.CreateEntity();
+            bare.AddEntityId(7);
+            bare.AddEnemy();
+            bare.AddView(new GameObject("Bare"));
+            enemies.Execute();
+            var enemy = contexts.game.CreateEntity();
+            enemy.AddEnemy();
+            enemy.AddView(new GameObject("Enemy"));
+            enemy.view.Value.AddComponent<EnemyBehaviour>();
+
+            enemies.Execute();
+            players.Execute();
+
+            Assert.False(bare.isEnemyAnimationAssigned);
+            Assert.True(enemy.isEnemyAnimationAssigned);
+            enemy.view.Value.GetComponent<EnemyBehaviour>().PlayDeathAnimation();
+            Assert.Equal(3, enemy.view.Value.transform.childCount);
+            Assert.True(player.isPlayerAnimationAssigned);
+            Assert.Same(asset.GetComponent<PlayerCompo>()._jumpClip, behaviour.JumpClip);
+        }
+
+        [Fact]
+        public void InitialSpritesShowTheSpriteAndTextOfTheIdAndEndInPlace()
+        {
+            var contexts = Scene.NewContexts();
+            var system = new SetInitialSpritesSystem(contexts);
+            var sprite = contexts.game.CreateEntity();
+            sprite.AddEntityId(100);
+            sprite.AddSprite(new Sprite());
+            sprite.AddText("x3");
+            var known = Counter(contexts.game, 100);
+            var unknown = Counter(contexts.game, 999);
+
+            system.Execute();
+
+            Assert.Same(sprite.sprite.Sprite, known.GetComponent<SpriteRenderer>().sprite);
+            Assert.Equal("x3", known.GetComponent<Text>().text);
+            Assert.Null(unknown.GetComponent<SpriteRenderer>().sprite);
+            foreach (var view in new[] { known, unknown })
+            {
+                Assert.Equal(2, view.transform.localScale.x);
+                Assert.Equal(3, view.transform.localPosition.y);
+            }
+        }
+
+        [Fact]
+        public void EscapeQuitsOnlyWhileThePlayerIsAlive()
+        {
+            var contexts = Scene.NewContexts();
+            var quits = 0;
+            System.Action quit = () => quits++;
+            Application.quitting += quit;
+            var player = Scene.Player(contexts.game);
+            var system = new ExitSystem(contexts);
+            Input.keysDown.Add(KeyCode.Escape);
+
+            system.Execute();
+            player.AddBoostState();
+            system.Execute();
+            Application.quitting -= quit;
+
+            Assert.Equal(1, quits);
+        }
+
+        private static GameObject Counter(GameContext game, int id)
+        {
+            var view = new GameObject("Counter");
+            view.AddComponent<SpriteRenderer>();
+            view.AddComponent<SpriteBehaviour>();
+            view.AddComponent<Text>();
+            view.AddComponent<TextBehaviour>();
+            view.transform.localScale = new Vector3(2, 2, 1);
+            view.transform.localPosition = new Vector3(1, 3, 0);
+            var entity = game.CreateEntity();
+            entity.AddView(view);
+            entity.AddSpawnEntityId(id);
+            return view;
+        }
+    }
+}
