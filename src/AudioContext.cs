@@ -46,6 +46,7 @@ public sealed class AudioContext : Entitas.Context<AudioEntity> {
 public sealed class AudioEntity : Entitas.Entity {
 
     public SoundComponent sound { get { return (SoundComponent)GetComponent(AudioComponentsLookup.Sound); } }
+    public bool hasSound { get { return HasComponent(AudioComponentsLookup.Sound); } }
 
     public void AddSound(string newFilename, bool newLoop, float newVolume, float newPitch) {
         var index = AudioComponentsLookup.Sound;

@@ -31,6 +31,13 @@ namespace Dodge.Tests
 
         public static void EnemyPool(GameContext game)
         {
+            var asset = new GameObject("Animations");
+            var enemyCompo = asset.AddComponent<EnemyCompo>();
+            enemyCompo._deathParticlesPrefab = new GameObject("Particles");
+            enemyCompo._numberOfCirclesOnDeath = 2;
+            enemyCompo._circlePrefab = new GameObject("Circle");
+            asset.AddComponent<PlayerCompo>();
+            game.CreateEntity().AddAnimation(asset);
             game.CreateEntity().AddHeight(Collider("Wall", 1).GetComponent<Collider2D>());
             for (var id = 0; id <= 53; id++)
             {
