@@ -56,6 +56,7 @@ public sealed class TimeContext : Entitas.Context<TimeEntity> {
 public sealed class TimeEntity : Entitas.Entity {
 
     public TimeComponent time { get { return (TimeComponent)GetComponent(TimeComponentsLookup.Time); } }
+    public bool hasTime { get { return HasComponent(TimeComponentsLookup.Time); } }
 
     public void AddTime(int newTimeSinceMatchStarted) {
         var index = TimeComponentsLookup.Time;

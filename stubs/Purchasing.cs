@@ -47,20 +47,14 @@ namespace UnityEngine.Purchasing
     {
         internal readonly List<Product> all = new List<Product>();
 
-        public Product WithID(string id)
-        {
-            return all.FirstOrDefault(product => product.definition.id == id);
-        }
+        public Product WithID(string id) => all.FirstOrDefault(product => product.definition.id == id);
     }
 
     public class PurchaseEventArgs
     {
         public readonly Product purchasedProduct;
 
-        public PurchaseEventArgs(Product purchasedProduct)
-        {
-            this.purchasedProduct = purchasedProduct;
-        }
+        public PurchaseEventArgs(Product purchasedProduct) => this.purchasedProduct = purchasedProduct;
     }
 
     public interface IExtensionProvider
@@ -95,25 +89,16 @@ namespace UnityEngine.Purchasing
 
     public class StandardPurchasingModule
     {
-        public static StandardPurchasingModule Instance()
-        {
-            return new StandardPurchasingModule();
-        }
+        public static StandardPurchasingModule Instance() => new StandardPurchasingModule();
     }
 
     public class ConfigurationBuilder
     {
         internal readonly ProductCollection products = new ProductCollection();
 
-        public static ConfigurationBuilder Instance(StandardPurchasingModule module)
-        {
-            return new ConfigurationBuilder();
-        }
+        public static ConfigurationBuilder Instance(StandardPurchasingModule module) => new ConfigurationBuilder();
 
-        public void AddProduct(string id, ProductType type, IDs storeIds)
-        {
-            products.all.Add(new Product(id));
-        }
+        public void AddProduct(string id, ProductType type, IDs storeIds) => products.all.Add(new Product(id));
     }
 
     public static class UnityPurchasing
@@ -136,10 +121,7 @@ namespace UnityEngine.Purchasing
 
             public ProductCollection products { get; }
 
-            public void InitiatePurchase(Product product)
-            {
-                _listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
-            }
+            public void InitiatePurchase(Product product) => _listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
         }
     }
 }

@@ -11,10 +11,7 @@ namespace DG.Tweening
 
     public class Tweener
     {
-        public Tweener SetEase(Ease ease)
-        {
-            return this;
-        }
+        public Tweener SetEase(Ease ease) => this;
     }
 
     public static class ShortcutExtensions
@@ -45,8 +42,5 @@ public static class iTween
         pingPong
     }
 
-    public static void ScaleTo(GameObject target, Hashtable args)
-    {
-        target.transform.localScale = new Vector3((float)args["x"], (float)args["y"], target.transform.localScale.z);
-    }
+    public static void ScaleTo(GameObject target, Hashtable args) => target.transform.localScale = new Vector3((float)args["x"], (float)args["y"], target.transform.localScale.z);
 }

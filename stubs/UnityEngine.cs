@@ -53,15 +53,9 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>()
-        {
-            return _components.OfType<T>().FirstOrDefault();
-        }
+        public T GetComponent<T>() => _components.OfType<T>().FirstOrDefault();
 
-        internal void RemoveComponent(Component component)
-        {
-            _components.Remove(component);
-        }
+        internal void RemoveComponent(Component component) => _components.Remove(component);
 
         public void SetActive(bool value)
         {
@@ -90,12 +84,9 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
-        public Transform transform { get { return gameObject.transform; } }
+        public Transform transform => gameObject.transform;
 
-        public T GetComponent<T>()
-        {
-            return gameObject.GetComponent<T>();
-        }
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
     public class Behaviour : Component
@@ -133,22 +124,13 @@ namespace UnityEngine
         readonly List<Transform> _children = new List<Transform>();
 
         public Vector3 localPosition { get { return position; } set { position = value; } }
-        public int childCount { get { return _children.Count; } }
+        public int childCount => _children.Count;
 
-        public Transform GetChild(int index)
-        {
-            return _children[index];
-        }
+        public Transform GetChild(int index) => _children[index];
 
-        public void SetParent(Transform parent)
-        {
-            parent._children.Add(this);
-        }
+        public void SetParent(Transform parent) => parent._children.Add(this);
 
-        public void Rotate(float xAngle, float yAngle, float zAngle)
-        {
-            localRotation = Quaternion.Euler(localRotation.eulerAngles + new Vector3(xAngle, yAngle, zAngle));
-        }
+        public void Rotate(float xAngle, float yAngle, float zAngle) => localRotation = Quaternion.Euler(localRotation.eulerAngles + new Vector3(xAngle, yAngle, zAngle));
     }
 
     public struct Vector2
@@ -162,15 +144,9 @@ namespace UnityEngine
             this.y = y;
         }
 
-        public static implicit operator Vector3(Vector2 v)
-        {
-            return new Vector3(v.x, v.y, 0);
-        }
+        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 
-        public static implicit operator Vector2(Vector3 v)
-        {
-            return new Vector2(v.x, v.y);
-        }
+        public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
     }
 
     public struct Vector3
@@ -179,7 +155,7 @@ namespace UnityEngine
         public float y;
         public float z;
 
-        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+        public static Vector3 zero => new Vector3(0, 0, 0);
 
         public Vector3(float x, float y, float z)
         {
@@ -188,10 +164,7 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public static Vector3 operator +(Vector3 a, Vector3 b)
-        {
-            return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-        }
+        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
     }
 
     public struct Quaternion
@@ -225,58 +198,34 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public Vector2 size = new Vector2(1, 1);
-        public Bounds bounds { get { return new Bounds(transform.position, size); } }
+        public Bounds bounds => new Bounds(transform.position, size);
     }
 
     public static class Mathf
     {
-        public static float Max(params float[] values)
-        {
-            return values.Max();
-        }
+        public static float Max(params float[] values) => values.Max();
 
-        public static float Clamp(float value, float min, float max)
-        {
-            return Math.Clamp(value, min, max);
-        }
+        public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
 
-        public static float MoveTowards(float current, float target, float maxDelta)
-        {
-            return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
-        }
+        public static float MoveTowards(float current, float target, float maxDelta) => Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
     }
 
     public static class Random
     {
         static readonly System.Random random = new System.Random();
 
-        public static float Range(float min, float max)
-        {
-            return min + (float)random.NextDouble() * (max - min);
-        }
+        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
 
-        public static int Range(int min, int max)
-        {
-            return random.Next(min, max);
-        }
+        public static int Range(int min, int max) => random.Next(min, max);
     }
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            Console.WriteLine(message);
-        }
+        public static void Log(object message) => Console.WriteLine(message);
 
-        public static void LogWarning(object message)
-        {
-            Console.WriteLine(message);
-        }
+        public static void LogWarning(object message) => Console.WriteLine(message);
 
-        public static void LogError(object message)
-        {
-            Console.WriteLine(message);
-        }
+        public static void LogError(object message) => Console.WriteLine(message);
     }
 
     public enum KeyCode
@@ -295,25 +244,16 @@ namespace UnityEngine
         public static readonly HashSet<int> mouseButtonsHeld = new HashSet<int>();
         public static Vector3 mousePosition;
 
-        public static bool GetKeyDown(KeyCode key)
-        {
-            return keysDown.Contains(key);
-        }
+        public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
 
-        public static bool GetMouseButton(int button)
-        {
-            return mouseButtonsHeld.Contains(button);
-        }
+        public static bool GetMouseButton(int button) => mouseButtonsHeld.Contains(button);
     }
 
     public static class Application
     {
         public static event Action quitting;
 
-        public static void Quit()
-        {
-            quitting?.Invoke();
-        }
+        public static void Quit() => quitting?.Invoke();
     }
 
     public static class Screen
@@ -332,10 +272,7 @@ namespace UnityEngine
     {
         public static Camera main { get; } = new GameObject("Main Camera").AddComponent<Camera>();
 
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return position;
-        }
+        public Vector3 ScreenToWorldPoint(Vector3 position) => position;
     }
 
     public class AudioClip : Object
@@ -351,12 +288,9 @@ namespace UnityEngine
         public float volume = 1;
         public float pitch = 1;
 
-        public bool isPlaying { get { return _played && loop; } }
+        public bool isPlaying => _played && loop;
 
-        public void Play()
-        {
-            _played = true;
-        }
+        public void Play() => _played = true;
     }
 
     public static class AudioListener
@@ -381,10 +315,7 @@ namespace UnityEngine
     {
         public bool isPlaying { get; private set; }
 
-        public void Play()
-        {
-            isPlaying = true;
-        }
+        public void Play() => isPlaying = true;
     }
 
     public class ScriptableObject : Object
@@ -400,25 +331,13 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-        public static bool HasKey(string key)
-        {
-            return ints.ContainsKey(key);
-        }
+        public static bool HasKey(string key) => ints.ContainsKey(key);
 
-        public static int GetInt(string key, int defaultValue = 0)
-        {
-            return ints.TryGetValue(key, out var value) ? value : defaultValue;
-        }
+        public static int GetInt(string key, int defaultValue = 0) => ints.TryGetValue(key, out var value) ? value : defaultValue;
 
-        public static void SetInt(string key, int value)
-        {
-            ints[key] = value;
-        }
+        public static void SetInt(string key, int value) => ints[key] = value;
 
-        public static void DeleteAll()
-        {
-            ints.Clear();
-        }
+        public static void DeleteAll() => ints.Clear();
     }
 
     /// <summary>No assets ship: each load is a blank placeholder named by its path.</summary>
@@ -433,10 +352,7 @@ namespace UnityEngine
     /// <summary>Nobody is signed in to a leaderboard service: every report fails.</summary>
     public static class Social
     {
-        public static void ReportScore(long score, string board, Action<bool> callback)
-        {
-            callback(false);
-        }
+        public static void ReportScore(long score, string board, Action<bool> callback) => callback(false);
     }
 }
 
