@@ -1,5 +1,4 @@
 using Entitas;
-using Entitas.CodeGeneration.Attributes;
 
 /// <summary>A sound to play.</summary>
 public sealed class SoundComponent : IComponent {

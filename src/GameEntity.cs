@@ -202,7 +202,6 @@ public sealed class GameEntity : Entitas.Entity {
     }
 
     public HealthComponent health { get { return (HealthComponent)GetComponent(GameComponentsLookup.Health); } }
-    public bool hasHealth { get { return HasComponent(GameComponentsLookup.Health); } }
 
     public void AddHealth(float newValue) {
         var index = GameComponentsLookup.Health;
@@ -421,6 +420,7 @@ public sealed class GameEntity : Entitas.Entity {
     }
 
     public Dodge.AudioComponent audio { get { return (Dodge.AudioComponent)GetComponent(GameComponentsLookup.Audio); } }
+    public bool hasAudio { get { return HasComponent(GameComponentsLookup.Audio); } }
 
     public void AddAudio(UnityEngine.GameObject newAsset) {
         var index = GameComponentsLookup.Audio;

@@ -1,5 +1,4 @@
 using Entitas;
-using Entitas.CodeGeneration.Attributes;
 
 /// <summary>Component indices for the Input context, in the order of componentNames and componentTypes.</summary>
 public static class InputComponentsLookup {

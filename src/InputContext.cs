@@ -1,5 +1,4 @@
 using Entitas;
-using Entitas.CodeGeneration.Attributes;
 
 /// <summary>The Input context: what the player pressed this frame.</summary>
 public sealed class InputContext : Entitas.Context<InputEntity> {

@@ -1,5 +1,4 @@
 using Entitas;
-using Entitas.CodeGeneration.Attributes;
 
 /// <summary>The state of the game.</summary>
 public sealed class StateComponent : IComponent {

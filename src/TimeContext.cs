@@ -1,5 +1,4 @@
 using Entitas;
-using Entitas.CodeGeneration.Attributes;
 
 /// <summary>Whole seconds since the match started.</summary>
 public sealed class TimeComponent : IComponent {

@@ -4,50 +4,36 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Entitas
-{
-    public interface IComponent
-    {
+namespace Entitas {
+    public interface IComponent {
     }
 
-    public class EntitasException : Exception
-    {
-        public EntitasException(string message, string hint) : base(message + "\n" + hint)
-        {
+    public class EntitasException : Exception {
+        public EntitasException(string message, string hint) : base(message + "\n" + hint) {
         }
     }
 
-    public class ContextInfo
-    {
+    public class ContextInfo {
         public readonly string name;
-        public readonly string[] componentNames;
-        public readonly Type[] componentTypes;
 
-        public ContextInfo(string name, string[] componentNames, Type[] componentTypes)
-        {
+        public ContextInfo(string name, string[] componentNames, Type[] componentTypes) {
             this.name = name;
-            this.componentNames = componentNames;
-            this.componentTypes = componentTypes;
         }
     }
 
     /// <summary>Stand-in for an entity's retain counter; nothing here retains entities.</summary>
-    public sealed class SafeAERC
-    {
-        public SafeAERC(Entity entity)
-        {
+    public sealed class SafeAERC {
+        public SafeAERC(Entity entity) {
         }
     }
 
-    public class Entity
-    {
+    public class Entity {
         IComponent[] _components;
         Stack<IComponent>[] _componentPools;
         Action<Entity, int, bool> _onComponentChanged;
         Action<Entity> _onDestroyed;
 
-        internal void Initialize(Stack<IComponent>[] componentPools, Action<Entity, int, bool> onComponentChanged, Action<Entity> onDestroyed)
-        {
+        internal void Initialize(Stack<IComponent>[] componentPools, Action<Entity, int, bool> onComponentChanged, Action<Entity> onDestroyed) {
             _components = new IComponent[componentPools.Length];
             _componentPools = componentPools;
             _onComponentChanged = onComponentChanged;
@@ -60,17 +46,14 @@ namespace Entitas
 
         public Stack<IComponent> GetComponentPool(int index) => _componentPools[index];
 
-        public T CreateComponent<T>(int index) where T : IComponent, new()
-        {
+        public T CreateComponent<T>(int index) where T : IComponent, new() {
             var pool = _componentPools[index];
             return pool.Count > 0 ? (T)pool.Pop() : new T();
         }
 
-        public void AddComponent(int index, IComponent component)
-        {
-            if (HasComponent(index))
-            {
-                throw new EntitasException("Cannot add component at index " + index + "!", "The entity already has it; use ReplaceComponent instead.");
+        public void AddComponent(int index, IComponent component) {
+            if (HasComponent(index)) {
+                throw new EntitasException("Cannot add component " + index + "!", "It is already there.");
             }
 
             _components[index] = component;
@@ -78,23 +61,19 @@ namespace Entitas
         }
 
         /// <summary>The previous component goes back to the pool unless it is the one given again.</summary>
-        public void ReplaceComponent(int index, IComponent component)
-        {
+        public void ReplaceComponent(int index, IComponent component) {
             var previous = _components[index];
             _components[index] = component;
-            if (previous != null && previous != component)
-            {
+            if (previous != null && previous != component) {
                 _componentPools[index].Push(previous);
             }
 
             _onComponentChanged(this, index, previous != null);
         }
 
-        public void RemoveComponent(int index)
-        {
-            if (!HasComponent(index))
-            {
-                throw new EntitasException("Cannot remove component at index " + index + "!", "The entity does not have it.");
+        public void RemoveComponent(int index) {
+            if (!HasComponent(index)) {
+                throw new EntitasException("Cannot remove component " + index + "!", "It is not there.");
             }
 
             _componentPools[index].Push(_components[index]);
@@ -102,12 +81,9 @@ namespace Entitas
             _onComponentChanged(this, index, false);
         }
 
-        public void Destroy()
-        {
-            for (var index = 0; index < _components.Length; index++)
-            {
-                if (_components[index] != null)
-                {
+        public void Destroy() {
+            for (var index = 0; index < _components.Length; index++) {
+                if (_components[index] != null) {
                     RemoveComponent(index);
                 }
             }
@@ -116,24 +92,20 @@ namespace Entitas
         }
     }
 
-    public interface IMatcher<TEntity> where TEntity : Entity
-    {
+    public interface IMatcher<TEntity> where TEntity : Entity {
         int[] indices { get; }
         bool Matches(TEntity entity);
     }
 
-    public interface IAnyOfMatcher<TEntity> : IMatcher<TEntity> where TEntity : Entity
-    {
+    public interface IAnyOfMatcher<TEntity> : IMatcher<TEntity> where TEntity : Entity {
         IMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] matchers);
     }
 
-    public interface IAllOfMatcher<TEntity> : IAnyOfMatcher<TEntity> where TEntity : Entity
-    {
+    public interface IAllOfMatcher<TEntity> : IAnyOfMatcher<TEntity> where TEntity : Entity {
     }
 
     /// <summary>Matchers with the same indices are equal, so a context keeps one group for them.</summary>
-    public class Matcher<TEntity> : IAllOfMatcher<TEntity> where TEntity : Entity
-    {
+    public class Matcher<TEntity> : IAllOfMatcher<TEntity> where TEntity : Entity {
         int[] _allOf = new int[0];
         int[] _anyOf = new int[0];
         int[] _noneOf = new int[0];
@@ -151,15 +123,13 @@ namespace Entitas
 
         public static IAnyOfMatcher<TEntity> AnyOf(params IMatcher<TEntity>[] matchers) => AnyOf(Merged(matchers));
 
-        public IMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] matchers)
-        {
+        public IMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] matchers) {
             var matcher = (Matcher<TEntity>)MemberwiseClone();
             matcher._noneOf = Merged(matchers);
             return matcher;
         }
 
-        public bool Matches(TEntity entity)
-        {
+        public bool Matches(TEntity entity) {
             return _allOf.All(entity.HasComponent)
                 && (_anyOf.Length == 0 || _anyOf.Any(entity.HasComponent))
                 && !_noneOf.Any(entity.HasComponent);
@@ -175,38 +145,32 @@ namespace Entitas
     }
 
     /// <summary>A matcher with the group event that a collector listens to.</summary>
-    public struct TriggerOnEvent<TEntity> where TEntity : Entity
-    {
+    public struct TriggerOnEvent<TEntity> where TEntity : Entity {
         public IMatcher<TEntity> matcher;
         public bool onRemoved;
     }
 
-    public static class TriggerOnEventMatcherExtension
-    {
-        public static TriggerOnEvent<TEntity> Removed<TEntity>(this IMatcher<TEntity> matcher) where TEntity : Entity
-        {
+    public static class TriggerOnEventMatcherExtension {
+        public static TriggerOnEvent<TEntity> Removed<TEntity>(this IMatcher<TEntity> matcher) where TEntity : Entity {
             return new TriggerOnEvent<TEntity> { matcher = matcher, onRemoved = true };
         }
     }
 
-    public interface IGroup<TEntity> : IEnumerable<TEntity> where TEntity : Entity
-    {
+    public interface IGroup<TEntity> : IEnumerable<TEntity> where TEntity : Entity {
         int count { get; }
         TEntity[] GetEntities();
         TEntity GetSingleEntity();
     }
 
     /// <summary>The entities that match, in the order they came; a replace of a matched component counts as added.</summary>
-    public class Group<TEntity> : IGroup<TEntity> where TEntity : Entity
-    {
+    public class Group<TEntity> : IGroup<TEntity> where TEntity : Entity {
         readonly IMatcher<TEntity> _matcher;
         readonly List<TEntity> _entities = new List<TEntity>();
         readonly HashSet<TEntity> _members = new HashSet<TEntity>();
         internal event Action<TEntity> OnEntityAdded;
         internal event Action<TEntity> OnEntityRemoved;
 
-        internal Group(IMatcher<TEntity> matcher)
-        {
+        internal Group(IMatcher<TEntity> matcher) {
             _matcher = matcher;
         }
 
@@ -214,31 +178,23 @@ namespace Entitas
 
         public TEntity[] GetEntities() => _entities.ToArray();
 
-        public TEntity GetSingleEntity()
-        {
-            if (_entities.Count > 1)
-            {
-                throw new EntitasException("Cannot get the single entity from a group of " + _entities.Count + "!", "The group must hold one entity or none.");
+        public TEntity GetSingleEntity() {
+            if (_entities.Count > 1) {
+                throw new EntitasException("A single entity was asked of a group of " + _entities.Count + "!", "");
             }
 
             return _entities.FirstOrDefault();
         }
 
-        internal void HandleEntity(TEntity entity, int index, bool replaced)
-        {
+        internal void HandleEntity(TEntity entity, int index, bool replaced) {
             var matches = _matcher.Matches(entity);
-            if (matches && _members.Add(entity))
-            {
+            if (matches && _members.Add(entity)) {
                 _entities.Add(entity);
                 OnEntityAdded?.Invoke(entity);
-            }
-            else if (!matches && _members.Remove(entity))
-            {
+            } else if (!matches && _members.Remove(entity)) {
                 _entities.Remove(entity);
                 OnEntityRemoved?.Invoke(entity);
-            }
-            else if (matches && replaced && _matcher.indices.Contains(index))
-            {
+            } else if (matches && replaced && _matcher.indices.Contains(index)) {
                 OnEntityAdded?.Invoke(entity);
             }
         }
@@ -248,31 +204,23 @@ namespace Entitas
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public interface ICollector<TEntity> where TEntity : Entity
-    {
+    public interface ICollector<TEntity> where TEntity : Entity {
         IEnumerable<TEntity> collectedEntities { get; }
         void ClearCollectedEntities();
     }
 
-    public class Collector<TEntity> : ICollector<TEntity> where TEntity : Entity
-    {
+    public class Collector<TEntity> : ICollector<TEntity> where TEntity : Entity {
         readonly List<TEntity> _collected = new List<TEntity>();
 
-        internal Collector(Group<TEntity> group, bool onRemoved)
-        {
-            Action<TEntity> collect = entity =>
-            {
-                if (!_collected.Contains(entity))
-                {
+        internal Collector(Group<TEntity> group, bool onRemoved) {
+            Action<TEntity> collect = entity => {
+                if (!_collected.Contains(entity)) {
                     _collected.Add(entity);
                 }
             };
-            if (onRemoved)
-            {
+            if (onRemoved) {
                 group.OnEntityRemoved += collect;
-            }
-            else
-            {
+            } else {
                 group.OnEntityAdded += collect;
             }
         }
@@ -282,8 +230,7 @@ namespace Entitas
         public void ClearCollectedEntities() => _collected.Clear();
     }
 
-    public interface IContext<TEntity> where TEntity : Entity
-    {
+    public interface IContext<TEntity> where TEntity : Entity {
         TEntity CreateEntity();
         TEntity[] GetEntities();
         IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher);
@@ -291,21 +238,18 @@ namespace Entitas
         ICollector<TEntity> CreateCollector(TriggerOnEvent<TEntity> trigger);
     }
 
-    public class Context<TEntity> : IContext<TEntity> where TEntity : Entity, new()
-    {
+    public class Context<TEntity> : IContext<TEntity> where TEntity : Entity, new() {
         readonly ContextInfo _contextInfo;
         readonly Stack<IComponent>[] _componentPools;
         readonly List<TEntity> _entities = new List<TEntity>();
         readonly Dictionary<IMatcher<TEntity>, Group<TEntity>> _groups = new Dictionary<IMatcher<TEntity>, Group<TEntity>>();
 
-        public Context(int totalComponents, int startCreationIndex, ContextInfo contextInfo, Func<Entity, SafeAERC> aercFactory)
-        {
+        public Context(int totalComponents, int startCreationIndex, ContextInfo contextInfo, Func<Entity, SafeAERC> aercFactory) {
             _contextInfo = contextInfo;
             _componentPools = Enumerable.Range(0, totalComponents).Select(index => new Stack<IComponent>()).ToArray();
         }
 
-        public TEntity CreateEntity()
-        {
+        public TEntity CreateEntity() {
             var entity = new TEntity();
             entity.Initialize(_componentPools, OnComponentChanged, destroyed => _entities.Remove((TEntity)destroyed));
             _entities.Add(entity);
@@ -314,10 +258,8 @@ namespace Entitas
 
         public TEntity[] GetEntities() => _entities.ToArray();
 
-        public IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher)
-        {
-            if (!_groups.TryGetValue(matcher, out var group))
-            {
+        public IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher) {
+            if (!_groups.TryGetValue(matcher, out var group)) {
                 group = new Group<TEntity>(matcher);
                 _entities.ForEach(entity => group.HandleEntity(entity, -1, false));
                 _groups.Add(matcher, group);
@@ -332,47 +274,38 @@ namespace Entitas
 
         public override string ToString() => _contextInfo.name;
 
-        void OnComponentChanged(Entity entity, int index, bool replaced)
-        {
-            foreach (var group in _groups.Values)
-            {
+        void OnComponentChanged(Entity entity, int index, bool replaced) {
+            foreach (var group in _groups.Values) {
                 group.HandleEntity((TEntity)entity, index, replaced);
             }
         }
     }
 
-    public interface ISystem
-    {
+    public interface ISystem {
     }
 
-    public interface IInitializeSystem : ISystem
-    {
+    public interface IInitializeSystem : ISystem {
         void Initialize();
     }
 
-    public interface IExecuteSystem : ISystem
-    {
+    public interface IExecuteSystem : ISystem {
         void Execute();
     }
 
-    public interface ICleanupSystem : ISystem
-    {
+    public interface ICleanupSystem : ISystem {
         void Cleanup();
     }
 
-    public interface ITearDownSystem : ISystem
-    {
+    public interface ITearDownSystem : ISystem {
         void TearDown();
     }
 
     /// <summary>Runs Execute(entities) on what its collector gathered and Filter keeps, then clears the collector.</summary>
-    public abstract class ReactiveSystem<TEntity> : IExecuteSystem where TEntity : Entity
-    {
+    public abstract class ReactiveSystem<TEntity> : IExecuteSystem where TEntity : Entity {
         readonly ICollector<TEntity> _collector;
         readonly List<TEntity> _buffer = new List<TEntity>();
 
-        protected ReactiveSystem(IContext<TEntity> context)
-        {
+        protected ReactiveSystem(IContext<TEntity> context) {
             _collector = GetTrigger(context);
         }
 
@@ -382,24 +315,20 @@ namespace Entitas
 
         protected abstract void Execute(List<TEntity> entities);
 
-        public void Execute()
-        {
+        public void Execute() {
             _buffer.AddRange(_collector.collectedEntities.Where(Filter));
             _collector.ClearCollectedEntities();
-            if (_buffer.Count > 0)
-            {
+            if (_buffer.Count > 0) {
                 Execute(_buffer);
                 _buffer.Clear();
             }
         }
     }
 
-    public class Systems : IInitializeSystem, IExecuteSystem, ICleanupSystem, ITearDownSystem
-    {
+    public class Systems : IInitializeSystem, IExecuteSystem, ICleanupSystem, ITearDownSystem {
         readonly List<ISystem> _systems = new List<ISystem>();
 
-        public Systems Add(ISystem system)
-        {
+        public Systems Add(ISystem system) {
             _systems.Add(system);
             return this;
         }
@@ -414,32 +343,24 @@ namespace Entitas
     }
 }
 
-namespace Entitas.CodeGeneration.Attributes
-{
-    public class ContextAttribute : System.Attribute
-    {
-        public ContextAttribute(string name)
-        {
+namespace Entitas.CodeGeneration.Attributes {
+    public class ContextAttribute : System.Attribute {
+        public ContextAttribute(string name) {
         }
     }
 }
 
-namespace Entitas.Unity
-{
+namespace Entitas.Unity {
     /// <summary>Holds the namespace that GameController's using line names; nothing calls into it.</summary>
-    internal static class EntitasUnityNamespace
-    {
+    internal static class EntitasUnityNamespace {
     }
 }
 
 /// <summary>A named group of systems, run in the order they were added.</summary>
-public class Feature : Entitas.Systems
-{
-    public Feature(string name)
-    {
+public class Feature : Entitas.Systems {
+    public Feature(string name) {
     }
 
-    public Feature()
-    {
+    public Feature() {
     }
 }

@@ -2,43 +2,34 @@
 using System.Collections;
 using UnityEngine;
 
-namespace DG.Tweening
-{
-    public enum Ease
-    {
+namespace DG.Tweening {
+    public enum Ease {
         OutQuad
     }
 
-    public class Tweener
-    {
+    public class Tweener {
         public Tweener SetEase(Ease ease) => this;
     }
 
-    public static class ShortcutExtensions
-    {
-        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
-        {
+    public static class ShortcutExtensions {
+        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) {
             target.localScale = endValue;
             return new Tweener();
         }
 
-        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration)
-        {
+        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration) {
             target.localPosition = endValue;
             return new Tweener();
         }
     }
 }
 
-public static class iTween
-{
-    public enum EaseType
-    {
+public static class iTween {
+    public enum EaseType {
         linear
     }
 
-    public enum LoopType
-    {
+    public enum LoopType {
         pingPong
     }
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Plays an enemy's death animation: its particles and circles, over after a fixed time.
-/// </summary>
+/// <summary>Plays an enemy's death animation: its particles and circles, over after a fixed time.</summary>
 public class EnemyBehaviour : MonoBehaviour
 {
     private const float DeathAnimationSeconds = 0.5f;

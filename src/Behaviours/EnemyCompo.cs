@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// The enemy death animation data on the animation asset.
-/// </summary>
+/// <summary>The enemy death animation data on the animation asset.</summary>
 public class EnemyCompo : MonoBehaviour
 {
     public GameObject _deathParticlesPrefab;

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Holds the player's jump clip.
-/// </summary>
+/// <summary>Holds the player's jump clip.</summary>
 public class PlayerBehaviour : MonoBehaviour
 {
     public AnimationClip JumpClip { get; private set; }

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// The player animation data on the animation asset.
-/// </summary>
+/// <summary>The player animation data on the animation asset.</summary>
 public class PlayerCompo : MonoBehaviour
 {
     public AnimationClip _jumpClip;

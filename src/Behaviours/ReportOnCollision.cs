@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Gives every Game entity whose view is this GameObject the GameObject that touched it.
-/// </summary>
+/// <summary>Gives every Game entity whose view is this GameObject the GameObject that touched it.</summary>
 public class ReportOnCollision : MonoBehaviour
 {
     private void OnTriggerEnter2D(Collider2D other)

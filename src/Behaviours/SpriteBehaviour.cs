@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Shows a sprite on the GameObject's SpriteRenderer.
-/// </summary>
+/// <summary>Shows a sprite on the GameObject's SpriteRenderer.</summary>
 public class SpriteBehaviour : MonoBehaviour
 {
     public void SetSprite(Sprite sprite)

@@ -3,9 +3,7 @@ using UnityEngine;
 
 namespace Core.Events
 {
-    /// <summary>
-    /// An event asset: Raise calls every registered listener, the last registered first.
-    /// </summary>
+    /// <summary>An event asset: Raise calls every registered listener, the last registered first.</summary>
     public class GameEvent : ScriptableObject
     {
         private readonly List<IGameEventListener> _listeners = new List<IGameEventListener>();
@@ -32,9 +30,7 @@ namespace Core.Events
         }
     }
 
-    /// <summary>
-    /// Something that answers a GameEvent.
-    /// </summary>
+    /// <summary>Something that answers a GameEvent.</summary>
     public interface IGameEventListener
     {
         void OnEventRaised();

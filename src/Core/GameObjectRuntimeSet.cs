@@ -3,9 +3,7 @@ using UnityEngine;
 
 namespace Core.Sets
 {
-    /// <summary>
-    /// A shared list of GameObjects, in the order they were added.
-    /// </summary>
+    /// <summary>A shared list of GameObjects, in the order they were added.</summary>
     public class GameObjectRuntimeSet : ScriptableObject
     {
         public List<GameObject> Items = new List<GameObject>();

@@ -2,9 +2,7 @@ using UnityEngine;
 
 namespace Core.Preferences
 {
-    /// <summary>
-    /// An int kept in PlayerPrefs under Key.
-    /// </summary>
+    /// <summary>An int kept in PlayerPrefs under Key.</summary>
     public class IntPreference : ScriptableObject
     {
         public string Key;
@@ -20,9 +18,7 @@ namespace Core.Preferences
         }
     }
 
-    /// <summary>
-    /// A bool kept in PlayerPrefs under Key, as 1 or 0.
-    /// </summary>
+    /// <summary>A bool kept in PlayerPrefs under Key, as 1 or 0.</summary>
     public class BooleanPreference : ScriptableObject
     {
         public string Key;

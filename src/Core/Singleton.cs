@@ -1,6 +1,4 @@
-/// <summary>
-/// One shared instance of T, made on first use.
-/// </summary>
+/// <summary>One shared instance of T, made on first use.</summary>
 public static class Singleton<T> where T : class, new()
 {
     private static T _instance;

@@ -2,9 +2,7 @@ using UnityEngine;
 
 namespace Core.Variables
 {
-    /// <summary>
-    /// An int asset that screens share.
-    /// </summary>
+    /// <summary>An int asset that screens share.</summary>
     public class IntVariable : ScriptableObject
     {
         public int Value;
@@ -15,9 +13,7 @@ namespace Core.Variables
         }
     }
 
-    /// <summary>
-    /// An int given either as a constant or through an IntVariable.
-    /// </summary>
+    /// <summary>An int given either as a constant or through an IntVariable.</summary>
     public class IntReference
     {
         public bool UseConstant = true;
@@ -30,9 +26,7 @@ namespace Core.Variables
         }
     }
 
-    /// <summary>
-    /// A string set on a component, usable as a string.
-    /// </summary>
+    /// <summary>A string set on a component, usable as a string.</summary>
     public class StringReference
     {
         public string Value;

@@ -1,5 +1,3 @@
-using Entitas;
-
 namespace Dodge
 {
     /// <summary>Visual effects of the enemies.</summary>

@@ -1,23 +1,21 @@
 namespace Dodge
 {
-    /// <summary>
-    /// The game's tuning values, read through GameParameters.schema.
-    /// </summary>
+    /// <summary>The game's tuning values, read through GameParameters.schema.</summary>
     public sealed class GameParameters
     {
         public static readonly GameParameters schema = new GameParameters();
 
-        public readonly WorldParameters World = new WorldParameters();
-        public readonly PlayerParameters Player = new PlayerParameters();
-        public readonly BulletsParameters Bullets = new BulletsParameters();
-        public readonly BoostsParameters Boosts = new BoostsParameters();
-        public readonly PickupsParameters Pickups = new PickupsParameters();
-        public readonly SurviveParameters Survive = new SurviveParameters();
+        public WorldParameters World = new WorldParameters();
+        public PlayerParameters Player = new PlayerParameters();
+        public BulletsParameters Bullets = new BulletsParameters();
+        public BoostsParameters Boosts = new BoostsParameters();
+        public PickupsParameters Pickups = new PickupsParameters();
+        public SurviveParameters Survive = new SurviveParameters();
 
         public sealed class WorldParameters
         {
-            public readonly SpawnsParameters Spawns = new SpawnsParameters();
-            public readonly WallsParameters Walls = new WallsParameters();
+            public SpawnsParameters Spawns = new SpawnsParameters();
+            public WallsParameters Walls = new WallsParameters();
             public float FloorHeight = -6;
         }
 

@@ -1,5 +1,3 @@
-using Entitas;
-
 namespace Dodge
 {
     /// <summary>Turns the player's keys and pointer into Input entities.</summary>

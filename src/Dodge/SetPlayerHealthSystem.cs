@@ -23,7 +23,7 @@ namespace Dodge
 
         protected override bool Filter(GameEntity entity)
         {
-            return entity.isPlayer && entity.hasCollision && entity.hasHealth;
+            return entity.isPlayer && entity.hasCollision;
         }
 
         protected override void Execute(List<GameEntity> entities)

@@ -4,9 +4,7 @@ using UnityEngine;
 
 namespace SplashScreen
 {
-    /// <summary>
-    /// Scales a GameObject through four sizes, one step every stepSeconds, after a delay.
-    /// </summary>
+    /// <summary>Scales a GameObject through four sizes, one step every stepSeconds, after a delay.</summary>
     public static class PulseAnimation
     {
         public static IEnumerator Pulse(GameObject target, float a, float b, float c, float d, float stepSeconds, Action onComplete, float delaySeconds)

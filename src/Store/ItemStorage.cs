@@ -2,9 +2,7 @@ using UnityEngine;
 
 namespace Store
 {
-    /// <summary>
-    /// The player's items and coins, counted in PlayerPrefs under the item id and "coins".
-    /// </summary>
+    /// <summary>The player's items and coins, counted in PlayerPrefs under the item id and "coins".</summary>
     public class ItemStorage
     {
         public bool HasItem(string id)

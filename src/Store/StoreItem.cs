@@ -1,8 +1,6 @@
 namespace Store
 {
-    /// <summary>
-    /// An item of the store catalogue, made by its Builder.
-    /// </summary>
+    /// <summary>An item of the store catalogue, made by its Builder.</summary>
     public struct StoreItem
     {
         public string Id;
@@ -17,9 +15,7 @@ namespace Store
         public bool IsItemConsumable;
         public int PriceInCoins;
 
-        /// <summary>
-        /// Stores every value it is given on the item that Create returns.
-        /// </summary>
+        /// <summary>Stores every value it is given on the item that Create returns.</summary>
         public class Builder
         {
             private StoreItem _item;
@@ -30,58 +26,28 @@ namespace Store
                 _item.TabType = tabType;
             }
 
-            public Builder SetApiIdentifier(string googlePlayIdentifier, string appStoreIdentifier)
-            {
-                _item.GooglePlayIdentifier = googlePlayIdentifier;
-                _item.AppStoreIdentifier = appStoreIdentifier;
-                return this;
-            }
+            public Builder SetApiIdentifier(string googlePlayIdentifier, string appStoreIdentifier) => With(() => { _item.GooglePlayIdentifier = googlePlayIdentifier; _item.AppStoreIdentifier = appStoreIdentifier; });
 
-            public Builder SetLocalIdentifier(string localIdentifier)
-            {
-                _item.LocalIdentifier = localIdentifier;
-                return this;
-            }
+            public Builder SetLocalIdentifier(string localIdentifier) => With(() => _item.LocalIdentifier = localIdentifier);
 
-            public Builder SetSlotSize(float slotSize)
-            {
-                _item.SlotSize = slotSize;
-                return this;
-            }
+            public Builder SetSlotSize(float slotSize) => With(() => _item.SlotSize = slotSize);
 
-            public Builder SetSpriteName(string spriteName)
-            {
-                _item.SpriteName = spriteName;
-                return this;
-            }
+            public Builder SetSpriteName(string spriteName) => With(() => _item.SpriteName = spriteName);
 
-            public Builder SetBuyButtonSpriteName(string spriteName)
-            {
-                _item.BuyButtonSpriteName = spriteName;
-                return this;
-            }
+            public Builder SetBuyButtonSpriteName(string spriteName) => With(() => _item.BuyButtonSpriteName = spriteName);
 
-            public Builder SetInsufficientBuyButtonSpriteName(string spriteName)
-            {
-                _item.InsufficientBuyButtonSpriteName = spriteName;
-                return this;
-            }
+            public Builder SetInsufficientBuyButtonSpriteName(string spriteName) => With(() => _item.InsufficientBuyButtonSpriteName = spriteName);
 
-            public Builder SetIsItemConsumable(bool isItemConsumable)
-            {
-                _item.IsItemConsumable = isItemConsumable;
-                return this;
-            }
+            public Builder SetIsItemConsumable(bool isItemConsumable) => With(() => _item.IsItemConsumable = isItemConsumable);
 
-            public Builder SetPriceInCoins(int priceInCoins)
-            {
-                _item.PriceInCoins = priceInCoins;
-                return this;
-            }
+            public Builder SetPriceInCoins(int priceInCoins) => With(() => _item.PriceInCoins = priceInCoins);
 
-            public StoreItem Create()
+            public StoreItem Create() => _item;
+
+            private Builder With(System.Action set)
             {
-                return _item;
+                set();
+                return this;
             }
         }
     }

@@ -2,9 +2,7 @@ using System;
 
 namespace Store
 {
-    /// <summary>
-    /// The store tabs, in the order they are shown.
-    /// </summary>
+    /// <summary>The store tabs, in the order they are shown.</summary>
     public enum TabType
     {
         Premium,
@@ -13,9 +11,7 @@ namespace Store
         Coins
     }
 
-    /// <summary>
-    /// A store tab and the sprites of its button.
-    /// </summary>
+    /// <summary>A store tab and the sprites of its button.</summary>
     public struct Tab
     {
         public TabType Type;
@@ -23,17 +19,13 @@ namespace Store
         public string SelectedSprite;
     }
 
-    /// <summary>
-    /// Buys a product of the app store.
-    /// </summary>
+    /// <summary>Buys a product of the app store.</summary>
     public interface IStoreApi
     {
         void BuyProduct(string productId, Action onSuccessful);
     }
 
-    /// <summary>
-    /// Gives the preference that tells whether ads were bought off.
-    /// </summary>
+    /// <summary>Gives the preference that tells whether ads were bought off.</summary>
     public class NoAdsProvider
     {
         public Core.Preferences.BooleanPreference Get()

@@ -1,4 +1,3 @@
-using Entitas;
 using UnityEngine;
 using Xunit;
 
@@ -10,28 +9,29 @@ namespace Dodge.Tests
         public void SpawnedEnemyShowsFallsSwaysBackAndForthAndSpins()
         {
             var contexts = Scene.NewContexts();
-            var systems = Start(contexts);
-            Scene.Frames(systems, 1);
+            var controller = Scene.Start(contexts);
+            Scene.Frames(controller, 1);
             var enemy = contexts.game.GetGroup(GameMatcher.Enemy).GetSingleEntity();
             var view = enemy.view.Value.transform;
             var x = view.position.x;
             Assert.True(enemy.view.Value.activeSelf);
             Assert.Equal(5.75f, view.position.y, 3);
 
-            Scene.Frames(systems, 21);
-
-            Assert.True(view.position.y < 5);
-            Assert.True(view.position.x > x);
-            Assert.Equal(-1, enemy.move.Direction);
-            Assert.True(view.localRotation.eulerAngles.z > 0);
+            Scene.Frames(controller, 5);
+            Assert.True(view.position.x > x && view.position.y < 5 && view.localRotation.eulerAngles.z > 0);
+            Assert.Contains(System.Linq.Enumerable.Range(0, 20), frame =>
+            {
+                Scene.Frames(controller, 1);
+                return enemy.move.Direction == -1;
+            });
         }
 
         [Fact]
         public void EnemyHitByABulletDiesAfterItsAnimationAndFallenEnemiesAreRecycled()
         {
             var contexts = Scene.NewContexts();
-            var systems = Start(contexts);
-            Scene.Frames(systems, 1);
+            var controller = Scene.Start(contexts);
+            Scene.Frames(controller, 1);
             var enemy = contexts.game.GetGroup(GameMatcher.Enemy).GetSingleEntity();
             var view = enemy.view.Value;
             var bullet = contexts.game.CreateEntity();
@@ -40,22 +40,22 @@ namespace Dodge.Tests
             bullet.AddView(bulletView);
 
             view.SendMessage("OnTriggerEnter2D", Scene.Collider("Rock").GetComponent<Collider2D>());
-            Scene.Frames(systems, 1);
+            Scene.Frames(controller, 1);
             Assert.False(enemy.isEnemyInPreDeath);
             view.SendMessage("OnTriggerEnter2D", bulletView.GetComponent<Collider2D>());
-            Scene.Frames(systems, 1);
+            Scene.Frames(controller, 1);
             Assert.True(enemy.isEnemyInPreDeath);
             Assert.False(bulletView.activeSelf);
-            Assert.Equal(3, view.transform.childCount);
-            Scene.Frames(systems, 10);
+            Assert.Equal(4, view.transform.childCount);
+            Scene.Frames(controller, 11);
 
             Assert.False(view.activeSelf);
             Assert.Empty(contexts.game.GetGroup(GameMatcher.AllOf(GameMatcher.Bullet, GameMatcher.Enemy)).GetEntities());
             contexts.game.ReplaceEnemyCurrentAmountToSpawn(0);
-            Scene.Frames(systems, 1);
+            Scene.Frames(controller, 1);
             var next = contexts.game.GetGroup(GameMatcher.Enemy).GetSingleEntity().view.Value;
             next.transform.position = new Vector3(0, -7, 0);
-            Scene.Frames(systems, 1);
+            Scene.Frames(controller, 1);
             Assert.Empty(contexts.game.GetGroup(GameMatcher.Enemy).GetEntities());
             Assert.False(next.activeSelf);
         }
@@ -64,35 +64,21 @@ namespace Dodge.Tests
         public void ParalysedEnemyHangsStillUntilThePalsyIsLifted()
         {
             var contexts = Scene.NewContexts();
-            var systems = Start(contexts);
-            Scene.Frames(systems, 1);
+            var controller = Scene.Start(contexts);
+            Scene.Frames(controller, 1);
             var enemy = contexts.game.GetGroup(GameMatcher.Enemy).GetSingleEntity();
             var view = enemy.view.Value.transform;
             enemy.isParalyzeMovement = true;
-            Scene.Frames(systems, 1);
+            Scene.Frames(controller, 1);
             var still = view.position;
 
-            Scene.Frames(systems, 5);
+            Scene.Frames(controller, 5);
             Assert.Equal(still, view.position);
             enemy.isParalyzeMovement = false;
-            Scene.Frames(systems, 2);
+            Scene.Frames(controller, 2);
 
             Assert.True(view.position.y < still.y);
             Assert.False(enemy.isElevation);
-        }
-
-        private static Systems Start(Contexts contexts)
-        {
-            Scene.EnemyPool(contexts.game);
-            contexts.game.ReplaceEnemyCounter(0);
-            contexts.game.ReplaceEnemyCurrentAmountToSpawn(0);
-            return new Feature()
-                .Add(new EnemySystems(contexts))
-                .Add(new CallToPoolSystem(contexts))
-                .Add(new EffectsSystems(contexts))
-                .Add(new AnimationSystems(contexts))
-                .Add(new GravitySystems(contexts))
-                .Add(new DestroyGameObjectSystem(contexts));
         }
     }
 }

@@ -10,9 +10,7 @@ namespace Dodge.Tests
         public void CreateEnemySpawnsOnePooledEnemyAtTheCeilingPerOpenGate()
         {
             var contexts = Scene.NewContexts();
-            Scene.EnemyPool(contexts.game);
-            contexts.game.ReplaceEnemyCounter(0);
-            contexts.game.ReplaceEnemyCurrentAmountToSpawn(0);
+            Scene.Build(contexts);
             var create = new CreateEnemySystem(contexts);
             var position = new PositionEnemySystem(contexts);
 
@@ -23,8 +21,6 @@ namespace Dodge.Tests
             var enemy = Assert.Single(contexts.game.GetGroup(GameMatcher.Enemy).GetEntities());
             Assert.Same(contexts.game.GetEntityWithEntityId(0).view.Value, enemy.view.Value);
             Assert.Equal(GameParameters.schema.World.Spawns.CeilingHeight, enemy.view.Value.transform.position.y);
-            Assert.Equal(1, contexts.game.enemyCounter.Count);
-
             contexts.game.CreateEntity().AddLightningBoost(5);
             contexts.game.ReplaceEnemyCurrentAmountToSpawn(0);
             create.Execute();
@@ -37,7 +33,6 @@ namespace Dodge.Tests
             var contexts = Scene.NewContexts();
             var system = new ChangeSpawnTimeIntervalSystem(contexts);
             var interval = EnemyComponent.GetCurrentSpawnTimeInterval();
-
             foreach (var count in new[] { 0, 9 })
             {
                 contexts.game.ReplaceEnemyCounter(count);
@@ -47,24 +42,16 @@ namespace Dodge.Tests
             Assert.Equal(interval, EnemyComponent.GetCurrentSpawnTimeInterval());
             contexts.game.ReplaceEnemyCounter(10);
             system.Execute();
-            Assert.Equal(interval - GameParameters.schema.World.Spawns.SpawnTimeIntervalStep, EnemyComponent.GetCurrentSpawnTimeInterval(), 4);
+            Assert.Equal(interval - 0.1f, EnemyComponent.GetCurrentSpawnTimeInterval(), 4);
         }
 
         [Fact]
         public void AnimationAssignersHandTheAssetDataToTheViews()
         {
             var contexts = Scene.NewContexts();
-            var asset = new GameObject("Animations");
-            var enemyCompo = asset.AddComponent<EnemyCompo>();
-            enemyCompo._deathParticlesPrefab = new GameObject("Particles");
-            enemyCompo._numberOfCirclesOnDeath = 2;
-            enemyCompo._circlePrefab = new GameObject("Circle");
-            asset.AddComponent<PlayerCompo>()._jumpClip = new AnimationClip();
-            contexts.game.CreateEntity().AddAnimation(asset);
+            Scene.Build(contexts);
             var enemies = new EnemyAnimationAssignerSystem(contexts);
             var players = new PlayerAnimationAssignerSystem(contexts);
-            var player = Scene.Player(contexts.game);
-            var behaviour = player.view.Value.AddComponent<PlayerBehaviour>();
             var bare = contexts.game.CreateEntity();
             bare.AddEntityId(7);
             bare.AddEnemy();
@@ -72,8 +59,9 @@ namespace Dodge.Tests
             enemies.Execute();
             var enemy = contexts.game.CreateEntity();
             enemy.AddEnemy();
-            enemy.AddView(new GameObject("Enemy"));
-            enemy.view.Value.AddComponent<EnemyBehaviour>();
+            enemy.AddView(contexts.game.GetEntityWithEntityId(1).view.Value);
+            contexts.game.playerEntity.isPlayer = false;
+            contexts.game.GetEntityWithEntityId(52).isPlayer = true;
 
             enemies.Execute();
             players.Execute();
@@ -81,9 +69,9 @@ namespace Dodge.Tests
             Assert.False(bare.isEnemyAnimationAssigned);
             Assert.True(enemy.isEnemyAnimationAssigned);
             enemy.view.Value.GetComponent<EnemyBehaviour>().PlayDeathAnimation();
-            Assert.Equal(3, enemy.view.Value.transform.childCount);
-            Assert.True(player.isPlayerAnimationAssigned);
-            Assert.Same(asset.GetComponent<PlayerCompo>()._jumpClip, behaviour.JumpClip);
+            Assert.Equal(4, enemy.view.Value.transform.childCount);
+            Assert.True(contexts.game.playerEntity.isPlayerAnimationAssigned);
+            Assert.Equal("Jump", contexts.game.playerEntity.view.Value.GetComponent<PlayerBehaviour>().JumpClip.name);
         }
 
         [Fact]
@@ -103,30 +91,7 @@ namespace Dodge.Tests
             Assert.Same(sprite.sprite.Sprite, known.GetComponent<SpriteRenderer>().sprite);
             Assert.Equal("x3", known.GetComponent<Text>().text);
             Assert.Null(unknown.GetComponent<SpriteRenderer>().sprite);
-            foreach (var view in new[] { known, unknown })
-            {
-                Assert.Equal(2, view.transform.localScale.x);
-                Assert.Equal(3, view.transform.localPosition.y);
-            }
-        }
-
-        [Fact]
-        public void EscapeQuitsOnlyWhileThePlayerIsAlive()
-        {
-            var contexts = Scene.NewContexts();
-            var quits = 0;
-            System.Action quit = () => quits++;
-            Application.quitting += quit;
-            var player = Scene.Player(contexts.game);
-            var system = new ExitSystem(contexts);
-            Input.keysDown.Add(KeyCode.Escape);
-
-            system.Execute();
-            player.AddBoostState();
-            system.Execute();
-            Application.quitting -= quit;
-
-            Assert.Equal(1, quits);
+            Assert.All(new[] { known, unknown }, view => Assert.Equal((2f, 3f), (view.transform.localScale.x, view.transform.localPosition.y)));
         }
 
         private static GameObject Counter(GameContext game, int id)

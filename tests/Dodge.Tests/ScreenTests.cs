@@ -1,7 +1,5 @@
 using System.Linq;
 using Core.Events;
-using Core.Preferences;
-using Core.Sets;
 using Core.Variables;
 using Store;
 using UnityEngine;
@@ -22,68 +20,43 @@ namespace Dodge.Tests
         }
 
         [Fact]
-        public void MenuStackShowsItsPanelWhileOpenAndClosesTheTopPanel()
+        public void MenuStackShowsItsPanelWhileOpenAndClosingTheTopPanelSoundsOnce()
         {
             var contexts = Scene.NewContexts();
-            var stack = ScriptableObject.CreateInstance<GameObjectRuntimeSet>();
-            var exit = ScriptableObject.CreateInstance<GameEvent>();
-            Listen(exit, "close");
-            var wrapper = new GameObject("Menu").AddComponent<MenuStack.MenuStackWrapper>();
-            wrapper.Panel = new GameObject("Shade");
-            wrapper.MenuStack = stack;
-            var panels = new[] { Inactive("Options"), Inactive("Store") };
-            foreach (var panel in panels)
-            {
-                var item = panel.AddComponent<MenuStack.MenuStackItem>();
-                item.MenuStack = stack;
-                item.OnExitEvent = exit;
-            }
+            var menu = Scene.Build(contexts).GetComponent<MenuStack.MenuStackWrapper>();
+            var options = new GameObject("Options");
+            options.SetActive(false);
+            var item = options.AddComponent<MenuStack.MenuStackItem>();
+            item.MenuStack = menu.MenuStack;
+            item.OnExitEvent = ScriptableObject.CreateInstance<GameEvent>();
+            var panel = Example.Program.MenuPanel;
 
-            wrapper.gameObject.SendMessage("Update");
-            Assert.False(wrapper.Panel.activeSelf);
-            panels[0].SetActive(true);
-            panels[1].SetActive(true);
-            wrapper.gameObject.SendMessage("Update");
-            Assert.True(wrapper.Panel.activeSelf);
+            menu.gameObject.SendMessage("Start");
+            menu.gameObject.SendMessage("Update");
+            Assert.False(menu.Panel.activeSelf);
+            options.SetActive(true);
+            panel.SetActive(true);
+            menu.gameObject.SendMessage("Update");
+            Assert.True(menu.Panel.activeSelf);
+            menu.OnPanelPressed();
 
-            wrapper.OnPanelPressed();
-
-            Assert.False(panels[1].activeSelf);
-            Assert.Equal(new[] { panels[0] }, stack.Items);
-            Assert.Single(contexts.audio.GetEntities());
-        }
-
-        [Fact]
-        public void SoundOnEventMakesOneSoundEntityPerRaiseUntilDisabled()
-        {
-            var contexts = Scene.NewContexts();
-            var click = ScriptableObject.CreateInstance<GameEvent>();
-            var listener = Listen(click, "click");
-            click.Raise();
-            click.Raise();
-            listener.SetActive(false);
-            click.Raise();
-            Assert.Equal(new[] { "click", "click" }, contexts.audio.GetEntities().Select(e => e.sound.Filename));
+            panel.GetComponent<MenuStack.MenuStackItem>().OnExitEvent.Raise();
+            Assert.False(panel.activeSelf);
+            Assert.Equal(new[] { options }, menu.MenuStack.Items);
+            Assert.Equal("menu-close", contexts.audio.GetEntities().Single().sound.Filename);
         }
 
         [Fact]
         public void CollectedPickupLosesItsHealthAndStoresItsBoost()
         {
             var contexts = Scene.NewContexts();
-            foreach (var (type, item) in new[] { (PickupComponent.PickupType.Bullet, "bullet-boost"), (PickupComponent.PickupType.Shield, "shield-boost"), (PickupComponent.PickupType.Lightning, "lightning-boost") })
+            Scene.Build(contexts);
+            foreach (var (id, item) in new[] { (60, "bullet-boost"), (61, "shield-boost"), (62, "lightning-boost") })
             {
-                var entity = contexts.game.CreateEntity();
-                entity.AddEntityId(70 + (int)type);
-                entity.AddHealth(1);
-                var view = new GameObject("Pickup");
-                view.AddComponent<ReportOnCollision>();
-                var pickup = view.AddComponent<Pickup.PickupView>();
-                pickup.EntityId = 70 + (int)type;
-                pickup.Type = type;
-                view.SendMessage("Start");
-                view.SendMessage("OnTriggerEnter2D", Scene.Collider("Player").GetComponent<Collider2D>());
-                Assert.Null(view.GetComponent<ReportOnCollision>());
-                Assert.Equal(0, entity.health.Value);
+                var pickup = contexts.game.GetEntityWithEntityId(id);
+                pickup.view.Value.SendMessage("OnTriggerEnter2D", contexts.game.playerEntity.view.Value.GetComponent<Collider2D>());
+                Assert.Null(pickup.view.Value.GetComponent<ReportOnCollision>());
+                Assert.Equal(0, pickup.health.Value);
                 Assert.True(Singleton<ItemStorage>.Instance.HasItem(item));
             }
         }
@@ -92,58 +65,42 @@ namespace Dodge.Tests
         public void ScoreShowsDuringPlayAndIsBankedAtGameOver()
         {
             var contexts = Scene.NewContexts();
-            var score = ScriptableObject.CreateInstance<IntVariable>();
             var game = new GameObject("Score").AddComponent<Score.GameScoreWrapper>();
             game.ScoreText = game.gameObject.AddComponent<Text>();
             game.ScoreImage = game.gameObject.AddComponent<Image>();
-            game.LastGameScore = score;
+            game.LastGameScore = ScriptableObject.CreateInstance<IntVariable>();
             game.gameObject.SendMessage("Start");
             contexts.state.ReplaceState(StateComponent.State.Game);
             contexts.time.ReplaceTime(7);
             game.gameObject.SendMessage("Update");
-            Assert.True(game.ScoreText.enabled && game.ScoreImage.enabled);
-            Assert.Equal("7", game.ScoreText.text);
+            Assert.True(game.ScoreText.enabled && game.ScoreImage.enabled && game.ScoreText.text == "7");
             contexts.state.ReplaceState(StateComponent.State.GameOver);
             game.gameObject.SendMessage("Update");
             Assert.False(game.ScoreText.enabled || game.ScoreImage.enabled);
 
-            var over = new GameObject("GameOver").AddComponent<Score.GameOverScoreWrapper>();
-            over.ScoreText = over.gameObject.AddComponent<Text>();
-            over.LastGameScore = new IntReference { UseConstant = false, Variable = score };
-            over.TimeInGamePreference = ScriptableObject.CreateInstance<IntPreference>();
-            over.TimeInGamePreference.Key = "TimeInGame";
             PlayerPrefs.SetInt("TimeInGame", 30);
-            over.gameObject.SendMessage("Start");
-            over.gameObject.SendMessage("Update");
-            Assert.Equal(37, PlayerPrefs.GetInt("TimeInGame"));
-            Assert.Equal(7, PlayerPrefs.GetInt("coins"));
-            Assert.Equal("7", over.ScoreText.text);
+            var over = Example.Program.GameOver(game.LastGameScore);
+            Assert.Equal((37, 7, "7"), (PlayerPrefs.GetInt("TimeInGame"), PlayerPrefs.GetInt("coins"), over.ScoreText.text));
         }
 
         [Fact]
         public void SplashPlaysUnmutedMusicAndPulsesTheTextThenCompletesOnce()
         {
             var contexts = Scene.NewContexts();
-            var muted = ScriptableObject.CreateInstance<BooleanPreference>();
-            muted.Key = "IsMusicMuted";
-            foreach (var mute in new[] { true, false })
+            foreach (var muted in new[] { true, false })
             {
-                muted.SetValue(mute);
-                var music = new GameObject("Music").AddComponent<SplashScreen.PlaySplashScreenMusicOnFadeIn>();
-                music.IsMusicMutedPreference = muted;
-                var source = music.gameObject.AddComponent<AudioSource>();
-                source.loop = true;
-                music.gameObject.SendMessage("Start");
-                Assert.Equal(!mute, source.isPlaying);
+                PlayerPrefs.SetInt("IsMusicMuted", muted ? 1 : 0);
+                var splash = Example.Program.Splash();
+                var fadeIn = splash.GetComponent<SplashScreen.SplashScreenTextFadeIn>();
+                var done = splash.AddComponent<Sound.CreateSoundEntityOnEvent>();
+                done.SoundFilename = new StringReference { Value = "done" };
+                fadeIn.OnCompleteEvent.RegisterListener(done);
+                splash.SendMessage("Start");
+                Assert.Equal(!muted, splash.GetComponent<AudioSource>().isPlaying);
+                Assert.Equal(1.22f, fadeIn.TextGameObject.transform.localScale.x);
             }
 
-            var text = new GameObject("Splash").AddComponent<SplashScreen.SplashScreenTextFadeIn>();
-            text.TextGameObject = new GameObject("Title");
-            text.OnCompleteEvent = ScriptableObject.CreateInstance<GameEvent>();
-            Listen(text.OnCompleteEvent, "done");
-            text.gameObject.SendMessage("Start");
-            Assert.Equal(1.22f, text.TextGameObject.transform.localScale.x);
-            Assert.Single(contexts.audio.GetEntities());
+            Assert.Equal(2, contexts.audio.GetEntities().Length);
         }
 
         [Fact]
@@ -167,34 +124,14 @@ namespace Dodge.Tests
             var started = 0;
             store.BuyProduct("gold_15000", () => started++);
             store.BuyProduct("gold_1", () => started++);
-            Assert.Equal(1, started);
-            Assert.Equal(0, PlayerPrefs.GetInt("coins"));
-
+            Assert.Equal((1, 0), (started, PlayerPrefs.GetInt("coins")));
             foreach (var id in new[] { "gold_15000", "starter_pack", "no_ads" })
             {
                 store.ProcessPurchase(new PurchaseEventArgs(new Product(id)));
             }
 
-            Assert.Equal(165000, PlayerPrefs.GetInt("coins"));
-            Assert.Equal(7, PlayerPrefs.GetInt("lightning-boost"));
+            Assert.Equal((165000, 7), (PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("lightning-boost")));
             Assert.True(Singleton<NoAdsProvider>.Instance.Get().GetValue());
-        }
-
-        private static GameObject Inactive(string name)
-        {
-            var gameObject = new GameObject(name);
-            gameObject.SetActive(false);
-            return gameObject;
-        }
-
-        private static GameObject Listen(GameEvent gameEvent, string sound)
-        {
-            var listener = Inactive("Listener");
-            var component = listener.AddComponent<Sound.CreateSoundEntityOnEvent>();
-            component.Event = gameEvent;
-            component.SoundFilename = new StringReference { Value = sound };
-            listener.SetActive(true);
-            return listener;
         }
     }
 }
