@@ -24,6 +24,7 @@ namespace Example
         };
 
         public static GameObject MenuPanel;
+        public static GameObject PlayerView;
 
         public static void Main()
         {
@@ -42,7 +43,7 @@ namespace Example
             var menu = controller.GetComponent<MenuStack.MenuStackWrapper>();
             var quit = false;
             Application.quitting += () => quit = true;
-            controller.SendMessage("Start");
+            Start(controller);
 
             var actions = new Dictionary<string, Action>
             {
@@ -117,7 +118,7 @@ namespace Example
             return gameOver;
         }
 
-        /// <summary>The game scene's objects and entities; returns the controller, not yet started.</summary>
+        /// <summary>The game scene's objects and entities; returns the controller, not yet started (the player's view is linked by Start).</summary>
         public static GameObject BuildScene(Contexts contexts)
         {
             var game = contexts.game;
@@ -139,10 +140,12 @@ namespace Example
                 View(game, id, enemy);
             }
 
-            var player = View(game, 52, Collider("Player", 0, -4.5f));
+            var player = game.CreateEntity();
+            player.AddEntityId(52);
             player.isPlayer = true;
-            player.view.Value.AddComponent<PlayerBehaviour>();
-            player.view.Value.AddComponent<ReportOnCollision>();
+            PlayerView = Collider("Player", 0, -4.5f);
+            PlayerView.AddComponent<PlayerBehaviour>();
+            PlayerView.AddComponent<ReportOnCollision>();
             foreach (PickupComponent.PickupType type in Enum.GetValues(typeof(PickupComponent.PickupType)))
             {
                 var view = Collider(type + "Pickup", 0);
@@ -184,6 +187,13 @@ namespace Example
             sound.SoundFilename = new StringReference { Value = "menu-close" };
             controller.AddComponent<GameController>();
             return controller;
+        }
+
+        /// <summary>Starts the controller, then the player's view links itself, as its object starts after the controller.</summary>
+        public static void Start(GameObject controller)
+        {
+            controller.SendMessage("Start");
+            Contexts.sharedInstance.game.playerEntity.AddView(PlayerView);
         }
 
         /// <summary>One frame: time moves on, new trigger contacts are reported both ways, then Update runs.</summary>

@@ -17,11 +17,11 @@ public partial class Contexts {
         set { _sharedInstance = value; }
     }
 
-    public GameContext game { get; set; }
-    public InputContext input { get; set; }
-    public StateContext state { get; set; }
-    public TimeContext time { get; set; }
-    public AudioContext audio { get; set; }
+    public GameContext game { get; }
+    public InputContext input { get; }
+    public StateContext state { get; }
+    public TimeContext time { get; }
+    public AudioContext audio { get; }
 
     public Contexts() {
         game = new GameContext();

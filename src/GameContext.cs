@@ -62,7 +62,6 @@ public sealed class GameContext : Entitas.Context<GameEntity> {
 
     public GameEntity enemyCounterEntity { get { return GetGroup(GameMatcher.EnemyCounter).GetSingleEntity(); } }
     public EnemyCounterComponent enemyCounter { get { return enemyCounterEntity.enemyCounter; } }
-    public bool hasEnemyCounter { get { return enemyCounterEntity != null; } }
 
     public void ReplaceEnemyCounter(int newCount) {
         var entity = enemyCounterEntity;

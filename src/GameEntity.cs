@@ -1,6 +1,3 @@
-using Entitas;
-using Entitas.CodeGeneration.Attributes;
-
 /// <summary>
 /// Accessors for Game context entities, in the style of InputEntity: only the members that code
 /// calls.

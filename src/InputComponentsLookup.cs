@@ -1,5 +1,3 @@
-using Entitas;
-
 /// <summary>Component indices for the Input context, in the order of componentNames and componentTypes.</summary>
 public static class InputComponentsLookup {
 

@@ -1,5 +1,3 @@
-using Entitas;
-
 /// <summary>The Input context: what the player pressed this frame.</summary>
 public sealed class InputContext : Entitas.Context<InputEntity> {
 

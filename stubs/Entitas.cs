@@ -231,9 +231,6 @@ namespace Entitas {
     }
 
     public interface IContext<TEntity> where TEntity : Entity {
-        TEntity CreateEntity();
-        TEntity[] GetEntities();
-        IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher);
         ICollector<TEntity> CreateCollector(IMatcher<TEntity> matcher);
         ICollector<TEntity> CreateCollector(TriggerOnEvent<TEntity> trigger);
     }

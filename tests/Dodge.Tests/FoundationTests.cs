@@ -49,9 +49,10 @@ namespace Dodge.Tests
         public void AnimationAssignersHandTheAssetDataToTheViews()
         {
             var contexts = Scene.NewContexts();
-            Scene.Build(contexts);
+            Example.Program.Frame(Scene.Start(contexts));
+            var player = contexts.game.playerEntity;
+            Assert.Equal(("Jump", 3f, true), (player.view.Value.GetComponent<PlayerBehaviour>().JumpClip.name, player.health.Value, player.hasBoostState));
             var enemies = new EnemyAnimationAssignerSystem(contexts);
-            var players = new PlayerAnimationAssignerSystem(contexts);
             var bare = contexts.game.CreateEntity();
             bare.AddEntityId(7);
             bare.AddEnemy();
@@ -60,18 +61,13 @@ namespace Dodge.Tests
             var enemy = contexts.game.CreateEntity();
             enemy.AddEnemy();
             enemy.AddView(contexts.game.GetEntityWithEntityId(1).view.Value);
-            contexts.game.playerEntity.isPlayer = false;
-            contexts.game.GetEntityWithEntityId(52).isPlayer = true;
 
             enemies.Execute();
-            players.Execute();
 
             Assert.False(bare.isEnemyAnimationAssigned);
             Assert.True(enemy.isEnemyAnimationAssigned);
             enemy.view.Value.GetComponent<EnemyBehaviour>().PlayDeathAnimation();
             Assert.Equal(4, enemy.view.Value.transform.childCount);
-            Assert.True(contexts.game.playerEntity.isPlayerAnimationAssigned);
-            Assert.Equal("Jump", contexts.game.playerEntity.view.Value.GetComponent<PlayerBehaviour>().JumpClip.name);
         }
 
         [Fact]

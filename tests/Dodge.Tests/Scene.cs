@@ -21,7 +21,7 @@ namespace Dodge.Tests
         public static GameObject Start(Contexts contexts)
         {
             var controller = Build(contexts);
-            controller.SendMessage("Start");
+            Example.Program.Start(controller);
             return controller;
         }
 

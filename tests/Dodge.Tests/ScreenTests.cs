@@ -54,7 +54,7 @@ namespace Dodge.Tests
             foreach (var (id, item) in new[] { (60, "bullet-boost"), (61, "shield-boost"), (62, "lightning-boost") })
             {
                 var pickup = contexts.game.GetEntityWithEntityId(id);
-                pickup.view.Value.SendMessage("OnTriggerEnter2D", contexts.game.playerEntity.view.Value.GetComponent<Collider2D>());
+                pickup.view.Value.SendMessage("OnTriggerEnter2D", Example.Program.PlayerView.GetComponent<Collider2D>());
                 Assert.Null(pickup.view.Value.GetComponent<ReportOnCollision>());
                 Assert.Equal(0, pickup.health.Value);
                 Assert.True(Singleton<ItemStorage>.Instance.HasItem(item));
