@@ -1,7 +1,4 @@
-/// <summary>
-/// Accessors for Game context entities, in the style of InputEntity: only the members that code
-/// calls.
-/// </summary>
+/// <summary>Accessors for Game context entities.</summary>
 public sealed class GameEntity : Entitas.Entity {
 
     public AnimationComponent animation { get { return (AnimationComponent)GetComponent(GameComponentsLookup.Animation); } }

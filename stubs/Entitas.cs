@@ -207,10 +207,12 @@ namespace Entitas {
     public interface ICollector<TEntity> where TEntity : Entity {
         IEnumerable<TEntity> collectedEntities { get; }
         void ClearCollectedEntities();
+        void Deactivate();
     }
 
     public class Collector<TEntity> : ICollector<TEntity> where TEntity : Entity {
         readonly List<TEntity> _collected = new List<TEntity>();
+        readonly Action _deactivate;
 
         internal Collector(Group<TEntity> group, bool onRemoved) {
             Action<TEntity> collect = entity => {
@@ -223,11 +225,18 @@ namespace Entitas {
             } else {
                 group.OnEntityAdded += collect;
             }
+
+            _deactivate = () => {
+                group.OnEntityAdded -= collect;
+                group.OnEntityRemoved -= collect;
+            };
         }
 
         public IEnumerable<TEntity> collectedEntities => _collected;
 
         public void ClearCollectedEntities() => _collected.Clear();
+
+        public void Deactivate() => _deactivate();
     }
 
     public interface IContext<TEntity> where TEntity : Entity {
@@ -297,8 +306,12 @@ namespace Entitas {
         void TearDown();
     }
 
+    public interface IReactiveSystem : IExecuteSystem {
+        void Deactivate();
+    }
+
     /// <summary>Runs Execute(entities) on what its collector gathered and Filter keeps, then clears the collector.</summary>
-    public abstract class ReactiveSystem<TEntity> : IExecuteSystem where TEntity : Entity {
+    public abstract class ReactiveSystem<TEntity> : IReactiveSystem where TEntity : Entity {
         readonly ICollector<TEntity> _collector;
         readonly List<TEntity> _buffer = new List<TEntity>();
 
@@ -311,6 +324,8 @@ namespace Entitas {
         protected abstract bool Filter(TEntity entity);
 
         protected abstract void Execute(List<TEntity> entities);
+
+        public void Deactivate() => _collector.Deactivate();
 
         public void Execute() {
             _buffer.AddRange(_collector.collectedEntities.Where(Filter));
@@ -337,6 +352,11 @@ namespace Entitas {
         public void Cleanup() => _systems.OfType<ICleanupSystem>().ToList().ForEach(system => system.Cleanup());
 
         public void TearDown() => _systems.OfType<ITearDownSystem>().ToList().ForEach(system => system.TearDown());
+
+        public void DeactivateReactiveSystems() => _systems.ForEach(system => {
+            (system as IReactiveSystem)?.Deactivate();
+            (system as Systems)?.DeactivateReactiveSystems();
+        });
     }
 }
 

@@ -39,10 +39,13 @@ namespace Dodge
 
         /// <summary>
         /// Builds a fresh systems tree on the shared contexts after a level load. The previous tree
-        /// is replaced without TearDown.
+        /// stops collecting and is torn down first.
         /// </summary>
         void OnLevelWasLoaded()
         {
+            systems.DeactivateReactiveSystems();
+            systems.TearDown();
+
             // Editor will generate contexts
             var contexts = Contexts.sharedInstance;
 

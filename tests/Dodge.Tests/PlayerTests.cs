@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -65,6 +66,18 @@ namespace Dodge.Tests
             Assert.Equal((StateComponent.State.GameOver, 12), (contexts.state.state.GameState, PlayerPrefs.GetInt("MaxScore")));
             controller.SendMessage("OnLevelWasLoaded");
             Assert.Equal((3f, true), (player.health.Value, player.hasBoostState));
+            var destroyed = Destroyed(contexts);
+            Scene.Frames(controller, 1);
+            GC.Collect();
+            Assert.False(destroyed.IsAlive);
+        }
+
+        static WeakReference Destroyed(Contexts contexts)
+        {
+            var entity = contexts.game.CreateEntity();
+            entity.AddHealth(1);
+            entity.Destroy();
+            return new WeakReference(entity);
         }
 
         [Fact]
