@@ -224,8 +224,7 @@ namespace Store
 
 		public List<StoreItem> GetItemsBeforeTab(TabType tabType)
 		{
-			var tabTypeIndex = (int) tabType;
-			return _items.FindAll(item => tabTypeIndex > (int)item.TabType);
+			return _items.FindAll(item => tabType > item.TabType);
 		}
 
 		public StoreItem? GetItemForId(string id)
