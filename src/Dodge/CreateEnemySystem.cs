@@ -50,7 +50,7 @@ namespace Dodge
                 newEntity.AddSpawnPosition(new Vector2(UnityEngine.Random.Range(MinColliderHeight(newEntity), MaxColliderHeight()), GameParameters.schema.World.Spawns.CeilingHeight));
                 newEntity.AddMove(UnityEngine.Random.Range(0.5f, 1f), 1);
                 newEntity.AddRotation(360);
-                newEntity.AddGravity(5);
+                newEntity.AddGravity(GameParameters.schema.World.Spawns.Gravity);
 
                 // Replacing the counter triggers reactive systems such as
                 // ChangeSpawnTimeIntervalSystem.
